@@ -1,0 +1,79 @@
+using UnityEngine;
+using System.Collections;
+using System.Collections.Generic;
+using UnityEngine.UI;
+
+public class BHV_Level1 : MonoBehaviour {
+    private BHV_ManagerSoal komponenSoal;
+    private Image komponenImageBG, komponenImageMaman;
+    private Text komponenTextSoal;
+    private List <Text> komponenTextJawabArr = new List<Text>();
+
+    [SerializeField]
+    public List <Sprite> arrBackground = new List<Sprite>();
+    [SerializeField]
+    public List <Sprite> arrGbrMaman = new List<Sprite>();
+    [SerializeField]
+    public List <Sprite> arrBoxSoal = new List<Sprite>();
+    public int SoalKe;
+
+    // Use this for initialization
+    void Start() {
+        komponenSoal = gameObject.GetComponent<BHV_ManagerSoal>();
+        komponenImageBG = gameObject.GetComponent<Image>();
+        komponenImageMaman = transform.Find("Image_Maman").GetComponent<Image>();
+        komponenTextSoal = transform.Find("Label_Soal").Find("Text").GetComponent<Text>();
+        komponenTextJawabArr.Add(transform.Find("Button_Jawaban1").Find("Text").GetComponent<Text>());
+        komponenTextJawabArr.Add(transform.Find("Button_Jawaban2").Find("Text").GetComponent<Text>());
+        komponenTextJawabArr.Add(transform.Find("Button_Jawaban3").Find("Text").GetComponent<Text>());
+        komponenTextJawabArr.Add(transform.Find("Button_Jawaban4").Find("Text").GetComponent<Text>());
+        SoalKe = 0;
+        StartCoroutine(waitReadFile());
+    }
+
+    IEnumerator waitReadFile() {
+        while (komponenSoal.initSelesai == false) {
+            yield return null;
+        }
+        variasiUI();
+        initSoalJawab();
+        yield return null;
+    }
+
+    public void variasiUI() {
+        komponenImageBG.sprite = arrBackground[Random.Range(0, arrBackground.Count - 1)];
+        komponenImageMaman.sprite = arrGbrMaman[Random.Range(0, arrGbrMaman.Count - 1)];
+    }
+
+    public void initSoalJawab() {
+        int index = SoalKe;
+
+        komponenTextSoal.text = komponenSoal.paket[index].Soal;
+
+        List<int> acakPos = new List<int>();
+        for (int l = 0; l < 4; l++) {
+            int x = Random.Range(0, 3);
+            while (true) {
+                if (!acakPos.Contains(x)) {
+                    acakPos.Add(x);
+                    break;
+                } else {
+                    x++;
+                    if (x > 3 || x < 0) {
+                        x = 0;
+                    }
+                }
+            }
+        }
+
+        komponenTextJawabArr[acakPos[0]].text = komponenSoal.paket[index].jawabanBenar;
+        komponenTextJawabArr[acakPos[1]].text = komponenSoal.paket[index].jawabanSalah1;
+        komponenTextJawabArr[acakPos[2]].text = komponenSoal.paket[index].jawabanSalah2;
+        komponenTextJawabArr[acakPos[3]].text = komponenSoal.paket[index].jawabanSalah3;
+
+        komponenTextJawabArr[acakPos[0]].transform.parent.tag = "Benar";
+        komponenTextJawabArr[acakPos[1]].transform.parent.tag = "Salah";
+        komponenTextJawabArr[acakPos[2]].transform.parent.tag = "Salah";
+        komponenTextJawabArr[acakPos[3]].transform.parent.tag = "Salah";
+    }
+}
