@@ -40,7 +40,8 @@ public static class Program {
                 }
                 break;
             case "type":
-                InputField field = Host.objects.Find(o => o.GetComponent<InputField>() != null)?.GetComponent<InputField>();
+                GameObject input = GameObject.Find("InputField");
+                InputField field = input == null ? null : input.GetComponent<InputField>();
                 if (field == null || !field.enabled) {
                     message = "nothing to type into";
                 } else {
