@@ -149,6 +149,17 @@ public class GameTests {
             Assert.DoesNotContain("", new[] { k.Soal, k.jawabanBenar, k.jawabanSalah1, k.jawabanSalah2, k.jawabanSalah3 });
             Assert.True(level != "Level3" || !k.jawabanBenar.Contains(' '));
         }
+        // Each place, each sprite and each order can come up: the file's last question last too.
+        HashSet<string> seen = new HashSet<string>();
+        for (int run = 0; run < 200; run++) {
+            Open(level);
+            seen.Add(Part<BHV_ManagerSoal>(level).paket[count - 1].Soal == inFile[count - 1] ? "last question last" : "");
+            seen.Add(Part<Image>(level).sprite.name);
+            seen.Add(level == "Level3" ? "" : Answer("Benar"));
+        }
+        Assert.Contains("last question last", seen);
+        Assert.Contains("latar 2", seen);
+        Assert.True(level == "Level3" || seen.Contains("click Button_Jawaban4"));
     }
 
     [Fact]

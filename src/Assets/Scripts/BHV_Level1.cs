@@ -41,8 +41,8 @@ public class BHV_Level1 : MonoBehaviour {
     }
 
     public void variasiUI() {
-        komponenImageBG.sprite = arrBackground[Random.Range(0, arrBackground.Count - 1)];
-        komponenImageMaman.sprite = arrGbrMaman[Random.Range(0, arrGbrMaman.Count - 1)];
+        komponenImageBG.sprite = arrBackground[Random.Range(0, arrBackground.Count)];
+        komponenImageMaman.sprite = arrGbrMaman[Random.Range(0, arrGbrMaman.Count)];
     }
 
     public void initSoalJawab() {
@@ -52,7 +52,7 @@ public class BHV_Level1 : MonoBehaviour {
 
         List<int> acakPos = new List<int>();
         for (int l = 0; l < 4; l++) {
-            int x = Random.Range(0, 3);
+            int x = Random.Range(0, 4);
             while (true) {
                 if (!acakPos.Contains(x)) {
                     acakPos.Add(x);

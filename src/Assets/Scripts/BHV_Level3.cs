@@ -49,9 +49,9 @@ public class BHV_Level3 : MonoBehaviour {
     }
 
     public void variasiUI() {
-        komponenImageBG.sprite = arrBackground[Random.Range(0, arrBackground.Count - 1)];
-        komponenImageTextSoal.sprite = arrBoxSoal[Random.Range(0, arrBoxSoal.Count - 1)];
-        komponenImageWayang.sprite = arrGbrWayang[Random.Range(0, arrGbrWayang.Count - 1)];
+        komponenImageBG.sprite = arrBackground[Random.Range(0, arrBackground.Count)];
+        komponenImageTextSoal.sprite = arrBoxSoal[Random.Range(0, arrBoxSoal.Count)];
+        komponenImageWayang.sprite = arrGbrWayang[Random.Range(0, arrGbrWayang.Count)];
     }
 
     public void initSoalJawab() {
