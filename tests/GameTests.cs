@@ -150,16 +150,16 @@ public class GameTests {
             Assert.True(level != "Level3" || !k.jawabanBenar.Contains(' '));
         }
         // Each place, each sprite and each order can come up: the file's last question last too.
-        HashSet<string> seen = new HashSet<string>();
+        bool lastQuestionLast = false, secondBackground = false, rightOnFourth = level == "Level3";
         for (int run = 0; run < 200; run++) {
             Open(level);
-            seen.Add(Part<BHV_ManagerSoal>(level).paket[count - 1].Soal == inFile[count - 1] ? "last question last" : "");
-            seen.Add(Part<Image>(level).sprite.name);
-            seen.Add(level == "Level3" ? "" : Answer("Benar"));
+            lastQuestionLast |= Part<BHV_ManagerSoal>(level).paket[count - 1].Soal == inFile[count - 1];
+            secondBackground |= Part<Image>(level).sprite.name == "latar 2";
+            rightOnFourth = rightOnFourth || Answer("Benar") == "click Button_Jawaban4";
         }
-        Assert.Contains("last question last", seen);
-        Assert.Contains("latar 2", seen);
-        Assert.True(level == "Level3" || seen.Contains("click Button_Jawaban4"));
+        Assert.True(lastQuestionLast);
+        Assert.True(secondBackground);
+        Assert.True(rightOnFourth);
     }
 
     [Fact]
