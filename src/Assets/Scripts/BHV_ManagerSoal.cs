@@ -39,8 +39,7 @@ public class BHV_ManagerSoal : MonoBehaviour {
         int n = paket.Count - 1;
 
         while (n >= 0) {
-            int iShuffle = Random.Range(0, n + 1);
-            int k = iShuffle;
+            int k = Random.Range(0, n + 1);
             konten value = paket[k];
             paket[k] = paket[n];
             paket[n] = value;
