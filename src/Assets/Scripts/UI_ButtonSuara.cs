@@ -18,12 +18,12 @@ public class UI_ButtonSuara : MonoBehaviour {
         if (PlayerPrefs.HasKey("setSuara")) {
             nyala = PlayerPrefs.GetInt("setSuara");
 
-            if (nyala == 1) //Pemilihan Gambar corresponding Suara
+            if (nyala == 1) //Pemilihan Gambar sesuai Suara
                 imgComponent.sprite = img1;
             else
                 imgComponent.sprite = img2;
         } else {
-            // Untuk pertama kali aplikasi dimainkan di Device this
+            // Untuk pertama kali aplikasi dimainkan di Device ini
             PlayerPrefs.SetInt("setSuara", 1); // 1 == Pilihan Suara Default
             imgComponent.sprite = img1;
 
